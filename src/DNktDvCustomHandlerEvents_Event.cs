@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+
+namespace Jaldavex.Deviare2 {
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [System.Runtime.CompilerServices.CompilerGenerated()]
+    public interface DNktDvCustomHandlerEvents_Event {
+        
+        /// <summary>
+        /// Adding a handler to either event advises its own separate sink on the connection point.
+        /// </summary>
+        event DNktDvCustomHandlerEvents_OnSetupEventHandler OnSetup;
+        event DNktDvCustomHandlerEvents_OnFunctionCalledEventHandler OnFunctionCalled;
+    }
+}
