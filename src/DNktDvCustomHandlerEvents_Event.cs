@@ -4,6 +4,7 @@ using System.Runtime.InteropServices.ComTypes;
 namespace Jaldavex.Deviare2 {
     [TypeLibType(TypeLibTypeFlags.FHidden)]
     [System.Runtime.CompilerServices.CompilerGenerated()]
+    [ComEventInterface(typeof(DNktDvCustomHandlerEvents), typeof(DNktDvCustomHandlerEvents_EventProvider))]
     public interface DNktDvCustomHandlerEvents_Event {
         
         /// <summary>

@@ -13,7 +13,7 @@ namespace Jaldavex.Deviare2
 	/// it is created by the first add and released when the last sink is removed.
 	/// </summary>
 	[SecurityPermission(SecurityAction.Demand, UnmanagedCode=true)]
-	internal sealed class DNktProcessEvents_EventProvider: DNktProcessEvents_Event, IDisposable
+	internal sealed partial class DNktProcessEvents_EventProvider: DNktProcessEvents_Event, IDisposable
 	{
         /// <summary>
         /// Runs only under the lock and only while m_ConnectionPoint is null, which is on the first
@@ -822,7 +822,7 @@ namespace Jaldavex.Deviare2
         
 		public void Dispose()
 		{
-			this.Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			// Stops the collector from finalizing this object again after the explicit call above.
 			GC.SuppressFinalize(this);
 		}

@@ -1,0 +1,4 @@
+namespace Jaldavex.Deviare2 {
+    public interface NktProcessMemory {
+    }
+}
