@@ -822,6 +822,8 @@ namespace Jaldavex.Deviare2
         
 		public void Dispose()
 		{
+			// C# does not allow calling Finalize directly, so the finalizer declared in the partial
+			// file runs through reflection, as in the spy manager's provider.
 			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			// Stops the collector from finalizing this object again after the explicit call above.
 			GC.SuppressFinalize(this);
