@@ -45,9 +45,9 @@ namespace Jaldavex.Deviare2 {
 
         // Methods
         public void OnCustomDllLoad(
-                    Jaldavex.Deviare2.NktProcess a,
-                    int b,
-                    int c) {
+                    Jaldavex.Deviare2.NktProcess process,
+                    int from,
+                    int reason) {
             // Every relay method follows this pattern. A null delegate means nobody subscribed, so
             // the event is dropped silently instead of throwing NullReferenceException back across
             // the COM boundary. The field is read twice, once for the check and once for the call,
@@ -58,134 +58,134 @@ namespace Jaldavex.Deviare2 {
             // Arguments are forwarded unchanged and in the same order; this class never inspects
             // or validates them. An exception thrown by the handler propagates out to the caller
             // of this method.
-            this.m_OnCustomDllLoadDelegate(a, b, c);
+            this.m_OnCustomDllLoadDelegate(process, from, reason);
         }
         
         public void OnCustomDllUnload(
-                    Jaldavex.Deviare2.NktProcess a,
-                    int b,
-                    int c) {
+                    Jaldavex.Deviare2.NktProcess process,
+                    int from,
+                    int reason) {
             if ((this.m_OnCustomDllUnloadDelegate == null)) {
                 return;
             }
-            this.m_OnCustomDllUnloadDelegate(a, b, c);
+            this.m_OnCustomDllUnloadDelegate(process, from, reason);
         }
         
         public void OnCustomApiCall(
-                    Jaldavex.Deviare2.NktProcess a,
-                    int b,
-                    int c,
-                    int d) {
+                    Jaldavex.Deviare2.NktProcess process,
+                    int from,
+                    int apiId,
+                    int result) {
             if ((this.m_OnCustomApiCallDelegate == null)) {
                 return;
             }
-            this.m_OnCustomApiCallDelegate(a, b, c, d);
+            this.m_OnCustomApiCallDelegate(process, from, apiId, result);
         }
         
         public void OnHookStateChanged(
-                    Jaldavex.Deviare2.NktHook a,
-                    Jaldavex.Deviare2.NktProcess b,
-                    Jaldavex.Deviare2.eNktHookState c,
-                    Jaldavex.Deviare2.eNktHookState d) {
+                    Jaldavex.Deviare2.NktHook hook,
+                    Jaldavex.Deviare2.NktProcess process,
+                    Jaldavex.Deviare2.eNktHookState oldState,
+                    Jaldavex.Deviare2.eNktHookState newState) {
             if ((this.m_OnHookStateChangedDelegate == null)) {
                 return;
             }
-            // c and d are both hook states, passed to the handler in the same order as received.
-            this.m_OnHookStateChangedDelegate(a, b, c, d);
+            // oldState and newState are both hook states, passed to the handler in the order received.
+            this.m_OnHookStateChangedDelegate(hook, process, oldState, newState);
         }
         
         public void OnFunctionCalled(
-                    Jaldavex.Deviare2.NktHook a,
-                    Jaldavex.Deviare2.NktProcess b,
-                    Jaldavex.Deviare2.NktHookCallInfo c) {
+                    Jaldavex.Deviare2.NktHook hook,
+                    Jaldavex.Deviare2.NktProcess process,
+                    Jaldavex.Deviare2.NktHookCallInfo callInfo) {
             if ((this.m_OnFunctionCalledDelegate == null)) {
                 return;
             }
-            this.m_OnFunctionCalledDelegate(a, b, c);
+            this.m_OnFunctionCalledDelegate(hook, process, callInfo);
         }
         
         public void OnCreateProcessCall(
-                    Jaldavex.Deviare2.NktProcess a,
-                    int b,
-                    int c,
-                    bool d,
-                    bool e) {
+                    Jaldavex.Deviare2.NktProcess process,
+                    int dwCreationFlags,
+                    int dwReserved,
+                    bool unicodeAnsiVersion,
+                    bool leaveOutsideDappvdll) {
             if ((this.m_OnCreateProcessCallDelegate == null)) {
                 return;
             }
-            this.m_OnCreateProcessCallDelegate(a, b, c, d, e);
+            this.m_OnCreateProcessCallDelegate(process, dwCreationFlags, dwReserved, unicodeAnsiVersion, leaveOutsideDappvdll);
         }
         
         public void OnLoadLibraryCall(
-                    Jaldavex.Deviare2.NktProcess a,
-                    string b,
-                    object c) {
+                    Jaldavex.Deviare2.NktProcess process,
+                    string libName,
+                    object retValue) {
             if ((this.m_OnLoadLibraryCallDelegate == null)) {
                 return;
             }
-            // c arrives as an untyped object and is handed on as is, without conversion.
-            this.m_OnLoadLibraryCallDelegate(a, b, c);
+            // retValue arrives as an untyped object and is handed on as is, without conversion.
+            this.m_OnLoadLibraryCallDelegate(process, libName, retValue);
         }
         
         public void OnFreeLibraryCall(
-                    Jaldavex.Deviare2.NktProcess a,
-                    object b) {
+                    Jaldavex.Deviare2.NktProcess process,
+                    object retValue) {
             if ((this.m_OnFreeLibraryCallDelegate == null)) {
                 return;
             }
-            this.m_OnFreeLibraryCallDelegate(a, b);
+            this.m_OnFreeLibraryCallDelegate(process, retValue);
         }
         
-        public void OnProcessStarted(Jaldavex.Deviare2.NktProcess a) {
+        public void OnProcessStarted(Jaldavex.Deviare2.NktProcess process) {
             if ((this.m_OnProcessStartedDelegate == null)) {
                 return;
             }
-            this.m_OnProcessStartedDelegate(a);
+            this.m_OnProcessStartedDelegate(process);
         }
         
-        public void OnProcessTerminated(Jaldavex.Deviare2.NktProcess a) {
+        public void OnProcessTerminated(Jaldavex.Deviare2.NktProcess process) {
             if ((this.m_OnProcessTerminatedDelegate == null)) {
                 return;
             }
-            this.m_OnProcessTerminatedDelegate(a);
+            this.m_OnProcessTerminatedDelegate(process);
         }
         
         public void OnAgentLoad(
-                    Jaldavex.Deviare2.NktProcess a,
-                    int b) {
+                    Jaldavex.Deviare2.NktProcess process,
+                    int error) {
             if ((this.m_OnAgentLoadDelegate == null)) {
                 return;
             }
-            this.m_OnAgentLoadDelegate(a, b);
+            this.m_OnAgentLoadDelegate(process, error);
         }
         
-        public void OnAgentUnload(Jaldavex.Deviare2.NktProcess a) {
+        public void OnAgentUnload(Jaldavex.Deviare2.NktProcess process) {
             if ((this.m_OnAgentUnloadDelegate == null)) {
                 return;
             }
-            this.m_OnAgentUnloadDelegate(a);
+            this.m_OnAgentUnloadDelegate(process);
         }
         
         public void OnCustomMessage(
-                    Jaldavex.Deviare2.NktProcess a,
-                    object b,
-                    object c,
-                    ref object d) {
+                    Jaldavex.Deviare2.NktProcess process,
+                    object msg,
+                    object param,
+                    ref object lpRetVal) {
             if ((this.m_OnCustomMessageDelegate == null)) {
                 return;
             }
-            // d is passed by ref, so a value the handler assigns reaches the caller through the
-            // interface's ref parameter. When no handler is set, d is returned unchanged.
-            this.m_OnCustomMessageDelegate(a, b, c, ref d);
+            // lpRetVal is passed by ref, so a value the handler assigns reaches the caller through
+            // the interface's ref parameter. When no handler is set, lpRetVal is returned unchanged.
+            this.m_OnCustomMessageDelegate(process, msg, param, ref lpRetVal);
         }
         
         public void OnHookOverwritten(
-                    Jaldavex.Deviare2.NktHook a,
-                    Jaldavex.Deviare2.NktProcess b) {
+                    Jaldavex.Deviare2.NktHook hook,
+                    Jaldavex.Deviare2.NktProcess process) {
             if ((this.m_OnHookOverwrittenDelegate == null)) {
                 return;
             }
-            this.m_OnHookOverwrittenDelegate(a, b);
+            this.m_OnHookOverwrittenDelegate(hook, process);
         }
         
         // Constructors
