@@ -29,7 +29,7 @@ namespace Jaldavex.Deviare2
 
             // Find connection point
             ((IConnectionPointContainer)this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             // A fresh, empty list each time the connection point is created, because removing the
             // last sink sets both fields back to null together.
             m_aEventSinkHelpers = new ArrayList();

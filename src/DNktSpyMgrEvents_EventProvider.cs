@@ -44,7 +44,7 @@ namespace Jaldavex.Deviare2 {
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref recTypeID, out tmp);
             // Set only after FindConnectionPoint returns. If that call throws, the field stays
             // null and the next add retries Init.
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+            this.m_ConnectionPoint = tmp;
             // Created only once the connection point is found, so a failed lookup leaves the list
             // as it was.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -105,8 +105,7 @@ namespace Jaldavex.Deviare2 {
                         // field is checked, so the same delegate added under another event is left
                         // alone.
                         if (((sinkHelper.m_OnCustomDllLoadDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnCustomDllLoadDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnCustomDllLoadDelegate.Equals(RemoveSink))) {
                             // Taken out of the list before Unadvise, so the entry is gone even if
                             // Unadvise throws.
                             this.m_aEventSinkHelpers.RemoveAt(index);
@@ -173,8 +172,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnCustomDllUnloadDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnCustomDllUnloadDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnCustomDllUnloadDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -232,8 +230,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnCustomApiCallDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnCustomApiCallDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnCustomApiCallDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -291,8 +288,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnHookStateChangedDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnHookStateChangedDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnHookStateChangedDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -350,8 +346,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnFunctionCalledDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnFunctionCalledDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnFunctionCalledDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -408,8 +403,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnCreateProcessCallDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnCreateProcessCallDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnCreateProcessCallDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -467,8 +461,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnLoadLibraryCallDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnLoadLibraryCallDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnLoadLibraryCallDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -524,8 +517,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnFreeLibraryCallDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnFreeLibraryCallDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnFreeLibraryCallDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -581,8 +573,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnProcessStartedDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnProcessStartedDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnProcessStartedDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -640,8 +631,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnProcessTerminatedDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnProcessTerminatedDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnProcessTerminatedDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -699,8 +689,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnAgentLoadDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnAgentLoadDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnAgentLoadDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -758,8 +747,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnAgentUnloadDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnAgentUnloadDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnAgentUnloadDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -816,8 +804,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnCustomMessageDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnCustomMessageDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnCustomMessageDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
@@ -874,8 +861,7 @@ namespace Jaldavex.Deviare2 {
                     ) {
                         DNktSpyMgrEvents_SinkHelper sinkHelper = ((DNktSpyMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((sinkHelper.m_OnHookOverwrittenDelegate != null) 
-                                    && (true 
-                                    && sinkHelper.m_OnHookOverwrittenDelegate.Equals(((object)(RemoveSink)))))) {
+                                    && sinkHelper.m_OnHookOverwrittenDelegate.Equals(RemoveSink))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
